@@ -1,0 +1,7 @@
+public class RewardData
+{
+    public enum REASON_TYPE
+    {
+        NONE,
+    }
+}

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -7,6 +9,27 @@ using Xunit;
 
 static class TestGame
 {
+    static GameServer server;
+    static string address;
+
+    /// <summary>
+    /// The game server's stand-in on a free loopback port, started once; the game is pointed at it.
+    /// </summary>
+    public static GameServer Server()
+    {
+        if (server == null)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            server = new GameServer(address);
+            server.Start();
+        }
+        Global.instance.server_url = address;
+        return server;
+    }
+
     /// <summary>
     /// A new save folder and a player with nothing saved yet.
     /// </summary>

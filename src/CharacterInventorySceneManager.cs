@@ -183,9 +183,8 @@ public class CharacterInventorySceneManager : CommonSceneManager
     }
     private void SetCharacterList(DataType.HeroType currentType = DataType.HeroType.NONE)
     {
-        // The old content is reactivated before the swap, and then the new content is activated as
-        // well. Both grids end up active and only the one attached to the scroll rect scrolls.
-        scrollRect.content.gameObject.SetActive(true);
+        // The old content is hidden before the swap, and then the new content is shown.
+        scrollRect.content.gameObject.SetActive(false);
         scrollRect.content = gridCharacters;
         scrollRect.content.gameObject.SetActive(true);
 
@@ -211,12 +210,11 @@ public class CharacterInventorySceneManager : CommonSceneManager
 
         List<HttpData_StoreItem> storeItemList = Http_GetStoreItemList.GetData().store_item_list.store_characters;
 
-            int charIndex = (int) DataType.HeroType.ALICE;
+            int charIndex = (int) DataType.HeroType.PAPA_PENGUIN;
             int cardIndex = 0;
-            // One card is created per hero type from ALICE up to END, not including END. cardIndex
-            // counts from 0. For example, if ALICE were 1 and END were 4, cards 0 to 2 would cover
-            // types 1 to 3.
-            for (; charIndex < (int) DataType.HeroType.END; charIndex++)
+            // One card is created per hero type from PAPA_PENGUIN up to MAX, not including MAX.
+            // cardIndex counts from 0, so cards 0 to 5 cover types 1 to 6.
+            for (; charIndex < (int) DataType.HeroType.MAX; charIndex++)
             {
                 GameObject cardObject = Instantiate(prefCharacterCard);
                 if (cardObject != null)
@@ -326,7 +324,7 @@ public class CharacterInventorySceneManager : CommonSceneManager
 
     private void SetCostumeCardList(int currentCardKey = 0)
     {
-        scrollRect.content.gameObject.SetActive(true);
+        scrollRect.content.gameObject.SetActive(false);
         scrollRect.content = gridCostumeCards;
         scrollRect.content.gameObject.SetActive(true);
 
@@ -742,16 +740,15 @@ public class CharacterInventorySceneManager : CommonSceneManager
     }
 
     /// <summary>
-    /// The request always sends the selected card's type and key. The parameters only choose the
-    /// sound, where customizing_key 0 plays the take-off sound. completeHandler runs only when the
-    /// request succeeds.
+    /// The request sends the given type and key, where customizing_key 0 takes the costume off and
+    /// plays the take-off sound. completeHandler runs only when the request succeeds.
     /// </summary>
     private IEnumerator CostumeCardSet(int character_type, int customizing_key, Action completeHandler = null)
     {
         bool isLoading = true;
         String errorMsg = null;
 
-        Http_SetUseCostume.Request(selectedCostumeCard.costumeData.character_type, selectedCostumeCard.costumeData.key, (data, error) =>
+        Http_SetUseCostume.Request(character_type, customizing_key, (data, error) =>
         {
             // Designer Request Sound Play
             if (customizing_key != 0)

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -31,15 +32,41 @@ static class TestGame
     }
 
     /// <summary>
-    /// A new save folder and a player with nothing saved yet.
+    /// No objects, a new save folder and a player with nothing saved yet.
     /// </summary>
     public static UserData Reset(bool noNetwork = false)
     {
+        Host.Reset();
         string folder = Path.Combine(Path.GetTempPath(), "game-test-" + Path.GetRandomFileName());
         Host.SetSaveFolder(folder);
         Global.instance.isNoneNetworkMode = noNetwork;
         Global.instance.giftBoxCount = 0;
         DataManager.instance.userData = new UserData();
         return DataManager.instance.userData;
+    }
+
+    /// <summary>
+    /// The example's sample save and the server stand-in, started from the boot scene as the
+    /// example starts: the character room is open.
+    /// </summary>
+    public static CharacterInventorySceneManager Room()
+    {
+        Reset();
+        Server();
+        Directory.CreateDirectory(Application.persistentDataPath);
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "save", "my_info.json"), Path.Combine(Application.persistentDataPath, "my_info.json"));
+        Scenes.Register();
+        Scenes.Boot();
+        return CharacterInventorySceneManager.instance;
+    }
+
+    public static T[] Cards<T>(RectTransform grid)
+    {
+        T[] cards = new T[grid.childCount];
+        for (int i = 0; i < cards.Length; i++)
+        {
+            cards[i] = grid.GetChild(i).GetComponent<T>();
+        }
+        return cards;
     }
 }

@@ -125,6 +125,15 @@ namespace UnityEngine
             {
                 screen.Append(" [").Append(image.sprite.name).Append(']');
             }
+            if (image != null && image.color.r + image.color.g + image.color.b < 3)
+            {
+                screen.AppendFormat(" tint({0:0.##},{1:0.##},{2:0.##})", image.color.r, image.color.g, image.color.b);
+            }
+            Vector2 position = ((RectTransform)gameObject.transform).anchoredPosition;
+            if (position.x != 0 || position.y != 0)
+            {
+                screen.AppendFormat(" at ({0:0.#}, {1:0.#})", position.x, position.y);
+            }
             Button button = gameObject.GetComponent<Button>();
             if (button != null)
             {

@@ -17,15 +17,12 @@ public class CostumeCard : MonoBehaviour
     public HttpData_Costume costumeData;
     [HideInInspector]
     public DataType.HeroType character_type;
-    [HideInInspector]
-    public int index;
 
     public void Init(CharacterInventorySceneManager _characterManage, HttpData_Costume _costumeData, int _index, HttpData_StoreItem _itemInfo)
     {
         characterManage = _characterManage;
         costumeData = _costumeData;
         character_type = (DataType.HeroType)costumeData.character_type;
-        index = _index;
 
         characterImage.sprite = Global.instance.GetCharacterSprite(costumeData.character_type);
         costumeNameText.text = DataManager.instance.GetCharacterName(character_type) + " " + costumeData.skin_key;

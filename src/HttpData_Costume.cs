@@ -11,7 +11,7 @@ public class HttpData_Costume
     public string skin_key;
 
     /// <summary>
-    /// Set at run time by the costume list; never saved.
+    /// Set at run time by the closet's card list (whether the hero is owned); never saved.
     /// </summary>
     public bool isHasCharacter;
 

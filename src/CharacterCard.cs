@@ -70,13 +70,16 @@ public class CharacterCard : MonoBehaviour
 
         if (sprCharacter != null) { characterImage.sprite = sprCharacter; }
 
-        // The enabled look is backed up only when a card is dimmed. An owned card restores it only
-        // if it was dimmed before, so a card that starts out owned keeps its prefab look.
+        // The enabled look is backed up the first time a card is dimmed. An owned card restores it
+        // only if it was dimmed before, so a card that starts out owned keeps its prefab look.
         if ( level <= 0)
         {
-            sprEnableBackground = backgroundImage.sprite;
-            nameColorBackup = characterNameText.color;
-            characterColorBackup = characterImage.color;
+            if (sprEnableBackground == null)
+            {
+                sprEnableBackground = backgroundImage.sprite;
+                nameColorBackup = characterNameText.color;
+                characterColorBackup = characterImage.color;
+            }
             backgroundImage.sprite = sprDisableBackground;
             // An alpha of 0 hides the name text on cards the player does not own.
             characterNameText.color = new Color(0.15f, 0.45f, 0.5f, 0);

@@ -82,9 +82,11 @@ public class CharacterCardInfo : CardInfo
 
         characterData = DataManager.instance.userData.characterInven.GetCharacterInvenData((int)cardType);
         if(characterData != null) {
-            // costumeData is reassigned only when the hero is in the inventory. Otherwise it keeps
-            // the previous hero's costume.
+            // A hero that is not in the inventory wears no costume.
             costumeData = DataManager.instance.userData.costumeInven.GetCostumeInvenData(characterData.customizing_key);
+        }
+        else {
+            costumeData = null;
         }
 
         UpdateCharacterInfo();
@@ -110,9 +112,8 @@ public class CharacterCardInfo : CardInfo
                 btnGroup.SetActive(false);
             }
 
-            // characterData is read without a null check, so btnGroup must be unset for heroes
-            // that are not in the inventory.
-            if (characterData.character_id == (int)Global.instance.characterType)
+            // A hero that is not in the inventory has no characterData; its btnGroup is hidden.
+            if (characterData != null && characterData.character_id == (int)Global.instance.characterType)
             {
                 btnCharacterSet.interactable = false;
             }

@@ -80,7 +80,7 @@ public class CharacterInventorySceneManager : CommonSceneManager
     public Transform characterOutPosition;
     public Transform costumeOutPosition;
 
-    private bool isModeSwitch = false;
+    private int modeSwitchCount = 0;
 
     private void Awake()
     {
@@ -173,9 +173,12 @@ public class CharacterInventorySceneManager : CommonSceneManager
                     if(find_character_id != 0 && (int)card.character_type != find_character_id) {
                         continue;
                     }
-                    // Passing the selected type keeps the current selection and refreshes the info
-                    // panel for a matching card.
+                    // Passing the selected type keeps the current selection. SelectCharacter skips
+                    // the card already selected, so its info panel is refreshed here.
                     SetCharacterListItem(card.gameObject, (int)card.character_type, i, selectedCard.character_type);
+                    if (card == selectedCard) {
+                        characterCardInfo.Init(this, card.character_type, card.level);
+                    }
                 }
             }
         }
@@ -525,8 +528,8 @@ public class CharacterInventorySceneManager : CommonSceneManager
 
     private void CostumeModeSwitch()
     {
-        // Clicks are ignored while a slide animation runs. isModeSwitch is cleared by ValueUpdate.
-        if(isModeSwitch == true) {
+        // Clicks are ignored while a slide animation runs. ValueUpdate counts each one down.
+        if(modeSwitchCount > 0) {
             return;
         }
 
@@ -602,9 +605,8 @@ public class CharacterInventorySceneManager : CommonSceneManager
             }
             else
             {
-                // The flag is set once for the group. The first coroutine to finish clears it,
-                // even if others in the group are still moving.
-                isModeSwitch = true;
+                // Each moving object is counted until its coroutine finishes.
+                modeSwitchCount += go.Length;
                 for(int i = 0; i < go.Length; i++) {
                     Vector2 startPos = go[i].GetComponent<RectTransform>().anchoredPosition;
                     Vector2 targetPos = new Vector2(targetPosition.x, go[i].GetComponent<RectTransform>().anchoredPosition.y);
@@ -637,7 +639,7 @@ public class CharacterInventorySceneManager : CommonSceneManager
         }
 
         go.GetComponent<RectTransform>().anchoredPosition = position;
-        isModeSwitch = false;
+        modeSwitchCount--;
         // The sprite is updated from isCostumeMode after each object arrives.
         CostumeSpriteChangeSwitch();
     }
@@ -661,11 +663,12 @@ public class CharacterInventorySceneManager : CommonSceneManager
             return;
         }
 
-        // The lambda reads selectedCard when the response arrives, not when the request is sent.
-        Http_SetUseCharacter.Request((int) selectedCard.character_type, (data, error) => {
+        // The card is taken when the request is sent, so the hero in use is the one the server set.
+        CharacterCard card = selectedCard;
+        Http_SetUseCharacter.Request((int) card.character_type, (data, error) => {
             if (error == null)
             {
-                ChangeUseCharacter(selectedCard);
+                ChangeUseCharacter(card);
             }
         }, false);
     }
@@ -684,14 +687,15 @@ public class CharacterInventorySceneManager : CommonSceneManager
             return;
         }
         
+        int key = selectedCostumeCard.costumeData.key;
         StartCoroutine(CostumeCardSet(
             selectedCostumeCard.costumeData.character_type,
-            selectedCostumeCard.costumeData.key,
+            key,
             () =>
             {
-                // The local inventory is updated only after the server succeeds. The lambda reads
-                // selectedCostumeCard at that time.
-                targetCharacter.customizing_key = selectedCostumeCard.costumeData.key;
+                // The local inventory is updated only after the server succeeds, with the key that
+                // was sent.
+                targetCharacter.customizing_key = key;
                 costumeCardInfo.Init(this, selectedCostumeCard);
 
                 if (targetCharacter.character_id == (int)selectedCard.character_type) {
@@ -702,7 +706,7 @@ public class CharacterInventorySceneManager : CommonSceneManager
                 costumeCardInfo.costumeSetEffect.SetActive(false);
                 costumeCardInfo.costumeSetEffect.SetActive(true);
 
-                UpdateCostumeCardList(selectedCostumeCard.costumeData.character_type);
+                UpdateCostumeCardList(targetCharacter.character_id);
             }
             )
         );
@@ -733,7 +737,7 @@ public class CharacterInventorySceneManager : CommonSceneManager
                     characterCardInfo.Init(this, selectedCard.character_type, selectedCard.level);
                 }
 
-                UpdateCostumeCardList(selectedCostumeCard.costumeData.character_type);
+                UpdateCostumeCardList(targetCharacter.character_id);
             }
             )
         );

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Gift mailbox stored under "user_data"/"post_box"; last_post_id tracks the highest gift id seen
@@ -186,9 +187,9 @@ public class PostData
             // An empty date leaves date and endTime at DateTime default.
             if (strTime.CompareTo(string.Empty) != 0)
             {
-                // Stored text is parsed back as local time and then converted to UTC. For example,
-                // a gift dated on the 1st expires seven days later on the 8th.
-                date = DateTime.Parse(strTime).ToUniversalTime();
+                // Text without a zone is UTC, as Save writes it. For example, a gift dated on the
+                // 1st expires seven days later on the 8th.
+                date = DateTime.Parse(strTime, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
                 endTime = date.AddDays(7);
             }
         }
@@ -211,8 +212,8 @@ public class PostData
         writer.Write(gift_id);
 
         writer.WritePropertyName("date");
-        // Written with the current culture's default format without marking the zone, and read
-        // back as local time, so the value may shift and may not parse under another culture.
+        // Written in UTC with the current culture's default format without marking the zone, and
+        // read back as UTC; it may not parse under another culture.
         writer.Write(date.ToString());
 
         writer.WriteObjectEnd();

@@ -56,6 +56,8 @@ public class DataTests
     public void GiftBoxIsKeptOffline()
     {
         UserData user = TestGame.Reset(noNetwork: true);
+        Environment.SetEnvironmentVariable("TZ", "Asia/Seoul");
+        TimeZoneInfo.ClearCachedData();
         user.postBox.Load();
         user.postBox.last_post_id = 5;
         PostData fish = user.postBox.AddPost(RewardData.REASON_TYPE.NONE, DataType.Item.FISH, 30);
@@ -67,6 +69,8 @@ public class DataTests
 
         Assert.Equal(new[] { 6, 7 }, box.data.ConvertAll(post => post.gift_id));
         Assert.Equal(fish.date, box.data[0].date, TimeSpan.FromSeconds(1));
+        Environment.SetEnvironmentVariable("TZ", null);
+        TimeZoneInfo.ClearCachedData();
         Assert.True(box.OpenPost(7));
         Assert.Equal(2, user.itemInven.GetCount(GameItemManager.TYPE.MAGNET));
         Assert.True(box.OpenPost(6));

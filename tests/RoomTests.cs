@@ -23,6 +23,21 @@ public class RoomTests
         Assert.Equal("Magnet 5s", manager.characterCardInfo.activeSkillName.text);
         Assert.Equal("Fish +15%", manager.characterCardInfo.passiveSkillName.text);
         Assert.False(manager.characterCardInfo.btnCharacterSet.interactable);
+
+        // Refreshed while unowned, then owned: the card takes its enabled look back.
+        manager.UpdateCharacterCardList(3);
+        DataManager.instance.userData.myInfo.characters.character_list.Add(new HttpData_Character(LitJson.JsonMapper.ToObject("{\"character_id\":3,\"level\":1}")));
+        manager.UpdateCharacterCardList(3);
+        Assert.Equal("UI/card_bg", cards[2].backgroundImage.sprite.name);
+        Assert.Equal(1, cards[2].characterNameText.color.a);
+
+        // A new player, with nothing saved, owns no hero.
+        TestGame.Reset();
+        TestGame.Server();
+        Scenes.Boot();
+        manager = CharacterInventorySceneManager.instance;
+        Assert.Equal(DataType.HeroType.PAPA_PENGUIN, manager.selectedCard.character_type);
+        Assert.False(manager.characterCardInfo.btnGroup.activeSelf);
     }
 
     [Fact]
@@ -34,6 +49,11 @@ public class RoomTests
         Assert.Equal("Malamute", manager.characterCardInfo.characterNameText.text);
         Assert.True(manager.characterCardInfo.levelImage[1].activeSelf);
         Assert.Equal("Dash 4s", manager.characterCardInfo.activeSkillName.text);
+
+        Scenes.Click("card 2");
+        manager.RefreshCharacterList(DataType.HeroType.POLAR_BEAR);
+        Assert.Equal("POLAR_BEAR (default)", manager.characterCardInfo.characterParent.GetChild(0).gameObject.name);
+        Scenes.Click("card 4");
 
         Scenes.Click("card 3");
         Assert.Equal("Malamute", manager.characterCardInfo.characterNameText.text);

@@ -135,7 +135,7 @@ public class CharacterCard : MonoBehaviour
 
     public void BuyCharacter()
     {
-        GameObject buyPanel = ResourceTrey.ResourceTrey.Load<GameObject>("UI/Panel_Character_Buy");
+        GameObject buyPanel = Resources.Load<GameObject>("UI/Panel_Character_Buy");
         GameObject popup = PopupUtil.LoadPopup(buyPanel);
         popup.GetComponent<CharacterBuyPanel>().SetData(itemInfo, characterManage, this);
         

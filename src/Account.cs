@@ -45,7 +45,7 @@ public class Account {
 		}
 		
 		// A present key whose value is JSON null is also skipped, so parse never receives null.
-		if((object)jsonData["account"] == null) {
+		if(jsonData["account"] == null) {
 			return;
 		}
 		

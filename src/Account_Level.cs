@@ -68,7 +68,7 @@ public class Account_Level {
 			return;
 		}
 		
-		if((object)jsonData["account_level"] == null) {
+		if(jsonData["account_level"] == null) {
 			return;
 		}
 		

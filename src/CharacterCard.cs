@@ -88,7 +88,7 @@ public class CharacterCard : MonoBehaviour
 
             if (itemInfo != null)
             {                
-                priceInfo.transform.Find("Price_Text").GetComponent<Text>().text = ((int)itemInfo.price_value).ToString();
+                priceInfo.transform.Find("Price_Text").GetComponent<Text>().text = itemInfo.price_value.ToString();
             }
             else
             {

@@ -49,7 +49,7 @@ public class MyInfo
         writer.WriteObjectEnd();
         string data = (writer.TextWriter as StringWriter).ToString();
         
-        Util.ES2Save("my_info", (string)null, data);
+        Util.ES2Save("my_info", null, data);
     }
 
     /// <summary>

@@ -211,8 +211,6 @@ public class CharacterInventorySceneManager : CommonSceneManager
             selectedType = Global.instance.characterType;
         }
 
-        List<HttpData_StoreItem> storeItemList = Http_GetStoreItemList.GetData().store_item_list.store_characters;
-
             int charIndex = (int) DataType.HeroType.PAPA_PENGUIN;
             int cardIndex = 0;
             // One card is created per hero type from PAPA_PENGUIN up to MAX, not including MAX.
@@ -608,11 +606,9 @@ public class CharacterInventorySceneManager : CommonSceneManager
                 // Each moving object is counted until its coroutine finishes.
                 modeSwitchCount += go.Length;
                 for(int i = 0; i < go.Length; i++) {
-                    Vector2 startPos = go[i].GetComponent<RectTransform>().anchoredPosition;
                     Vector2 targetPos = new Vector2(targetPosition.x, go[i].GetComponent<RectTransform>().anchoredPosition.y);
                
-                    // startPos is computed but not used. Each coroutine eases from the object's
-                    // current position.
+                    // Each coroutine eases from the object's current position.
                     StartCoroutine(ValueUpdate(go[i], targetPos));
                 }
             }
